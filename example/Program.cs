@@ -12,6 +12,8 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
+    const string COMMANDS = "Commands: tap N, hint, bar, back, offline";
+
     public static void Main(string[] args)
     {
         int level = args.Length > 0 ? int.Parse(args[0]) : 0;
@@ -19,7 +21,7 @@ public static class Program
         PlayerPrefs.SetInt(Constants.MAX_LEVEL, args.Length > 1 ? int.Parse(args[1]) : level + 1);
 
         GameManager game = GameScene.Build();
-        Console.WriteLine("Commands: tap N, hint, bar, back, offline");
+        Console.WriteLine(COMMANDS);
         RunFrames(game);
 
         string line;
@@ -51,7 +53,7 @@ public static class Program
                     break;
 
                 default:
-                    Console.WriteLine("Commands: tap N, hint, bar, back, offline");
+                    Console.WriteLine(COMMANDS);
                     continue;
             }
 
