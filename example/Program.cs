@@ -84,13 +84,14 @@ public static class Program
     {
         int level = PlayerPrefs.GetInt(Constants.LEVEL_ID);
         GameObject[] found = GameScene.Level(game, "found_", level);
+        GameObject[] remaining = GameScene.Level(game, "remaining_", level);
         GameObject bar = game.bar[level];
 
         Console.WriteLine("Level " + level);
         Console.WriteLine("  top shows:    " + Shown(GameScene.Level(game, "top_differences_Lvl_", level), o => o.GetComponent<Image>().enabled));
         Console.WriteLine("  bottom shows: " + Shown(GameScene.Level(game, "bottom_differences_Lvl_", level), o => o.GetComponent<Image>().enabled));
         Console.WriteLine("  progress:     " + string.Join(" ", found.Select((slot, i) =>
-            slot.activeSelf ? "found" : GameScene.Level(game, "remaining_", level)[i].activeSelf ? "remaining" : "-")));
+            slot.activeSelf ? "found" : remaining[i].activeSelf ? "remaining" : "-")));
         Console.WriteLine("  hints shown:  " + Shown(GameScene.Level(game, "hints_", level), o => o.activeInHierarchy));
         Console.WriteLine("  bar: " + (bar.activeSelf ? "active" : "hidden") + (bar.GetComponent<Animator>().enabled ? ", animating" : "")
             + "  touch: " + (game.touch.activeSelf ? "on" : "off")
