@@ -1630,6 +1630,7 @@ public class GameManager : MonoBehaviour
                 {
                     int lvl = PlayerPrefs.GetInt(Constants.LEVEL_ID);
                     int i = SearchRecord();
+                    hint++;
 
                     switch(lvl)
                     {
