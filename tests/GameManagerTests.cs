@@ -9,7 +9,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The level screen's jobs, played on the example's Game scene as the engine stand-in runs it.
+/// What the level screen does, played on the example's Game scene as the engine stand-in runs it.
 /// GameManager's statics and the stand-ins' state are shared, so these run one at a time, in one class.
 /// </summary>
 public class GameManagerTests
